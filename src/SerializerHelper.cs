@@ -35,11 +35,7 @@ namespace FLV_Downloader
 		/// </summary>
 		public static void SaveAsXml(T obj, string path)
 		{
-			string folder = Path.GetDirectoryName(path);
-			if (!string.IsNullOrEmpty(folder))
-			{
-				Directory.CreateDirectory(folder);
-			}
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			using (FileStream stream = new FileStream(path, FileMode.Create))
 			{
 				new XmlSerializer(typeof(T)).Serialize(stream, obj);
