@@ -227,7 +227,11 @@ namespace FLV_Downloader
                 fromColor, toColor, LinearGradientMode.ForwardDiagonal);
             graphics.FillRectangle(brush, this.ClientRectangle);
 
-            graphics.DrawString(tipText, new Font("宋体", 9F), Brushes.Blue, this.ClientRectangle, sf);
+            Font font = new Font("宋体", 9F);
+            graphics.DrawString(tipText, font, Brushes.Blue, this.ClientRectangle, sf);
+            font.Dispose();
+            brush.Dispose();
+            sf.Dispose();
 
             base.OnPaint(e);
         }
@@ -388,6 +392,7 @@ namespace FLV_Downloader
 
             tipText = "完成";
             this.Invalidate(); 
+            this.Update();
 
             lastFileName = fileName;
 
@@ -404,6 +409,7 @@ namespace FLV_Downloader
         {
             SupportedSiteForm form = new SupportedSiteForm();
             form.ShowDialog(this);
+            form.Dispose();
         }
 
         private void btnSetting_Click(object sender, EventArgs e)
@@ -417,6 +423,7 @@ namespace FLV_Downloader
                 setting = new Setting(form.SavePath);
                 SerializerHelper<Setting>.SaveAsXml(setting, "data\\settings.xml");
             }
+            form.Dispose();
 
         }
 

@@ -35,6 +35,7 @@ namespace FLV_Downloader
 			{
 				txtSavePath.Text = dialog.SelectedPath;
 			}
+			dialog.Dispose();
 
 		}
 		#region properties
