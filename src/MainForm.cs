@@ -264,8 +264,8 @@ namespace FLV_Downloader
 
             // An empty separator array splits on whitespace, so only the text before the first
             // space, tab or newline is submitted.
-            String[] s = sLink.Split(string.Empty.ToCharArray());
-            if (s.Length == 0)
+            String[] parts = sLink.Split(string.Empty.ToCharArray());
+            if (parts.Length == 0)
             {
                 tipText = "无效链接";
                 this.Invalidate();
@@ -290,7 +290,7 @@ namespace FLV_Downloader
 
             // The page's own script resolves the link; its answer shows up later in the result
             // element, which the timer polls.
-            urlInput.SetAttribute("Value", s[0]);
+            urlInput.SetAttribute("Value", parts[0]);
             submit.InvokeMember("onClick");
             tipText = "处理中";
             this.Invalidate();
