@@ -187,8 +187,6 @@ namespace FLV_Downloader
             {
                 setting = new Setting(@"c:\Video");
             }
-
-			return;
 		}
 
         protected override void  OnMouseDown(MouseEventArgs e)
